@@ -13,7 +13,7 @@ namespace UnityEngine
     {
         internal bool destroyed;
 
-        public string name { get; set; }
+        public virtual string name { get; set; }
 
         // A destroyed object compares equal to null, as in Unity.
         public static bool operator ==(Object a, Object b)
@@ -114,6 +114,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public string tag { get { return gameObject.tag; } }
+        public override string name { get { return gameObject.name; } }
 
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
     }

@@ -1,0 +1,56 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// The game's jobs, played through the example's scenes. Each test starts from a first launch.
+/// </summary>
+public class GameTests
+{
+    public GameTests()
+    {
+        File.Delete("playerprefs.txt");
+        Engine.Reset();
+        Scenes.Launch();
+    }
+
+    static string Screen { get { return Scenes.Show(); } }
+
+    static void Relaunch()
+    {
+        Engine.Reset();
+        Scenes.Launch();
+    }
+
+    [Fact]
+    public void FirstLaunchSeedsProgressThatLaterLaunchesKeep()
+    {
+        Assert.Contains("Initial ***", Engine.Printed);
+        Relaunch();
+        Assert.Contains("Not initial", Engine.Printed);
+        Assert.Equal(3, PlayerPrefs.GetInt("OnStart"));
+        Assert.Equal(1, PlayerPrefs.GetInt("Mute"));
+        Assert.Equal(0, PlayerPrefs.GetInt("OpenLevel"));
+        Assert.Equal("0,0", PlayerPrefs.GetString("SumScore"));
+        Assert.All(Enumerable.Range(1, Scenes.Levels), level => Assert.Equal("0,0", SaveManager.LoadScoreLevels(level)));
+    }
+
+    [Fact]
+    public void CoinsAndStarsAreCountedShownAndRemoved()
+    {
+        Scenes.Click("Play");
+        Scenes.Click("Tap");
+        Engine.Printed.Clear();
+        Scenes.Hit("Coin1");
+        Scenes.Hit("Star1");
+        Assert.StartsWith("scene Level1", Screen);
+        Assert.True(Player.Instance.source.isPlaying);
+        Assert.Contains("Coins \"1\" Stars \"1\"", Screen);
+        Assert.Equal(new[] { "sound coin", "sound star" }, Engine.Printed.Select(line => line.Split(',')[0]));
+        Assert.Null(Scenes.Find("Coin1"));
+        Assert.Null(Scenes.Find("Star1"));
+    }
+}
