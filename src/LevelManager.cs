@@ -14,6 +14,7 @@ public class LevelManager : MonoBehaviour
 
     public static void NextLevel(int next)
     {
+        SaveManager.SaveCurentLevel(next);
         SceneManager.LoadScene("Level" + next);
     }
 }

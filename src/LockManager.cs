@@ -80,6 +80,7 @@ public class LockManager : MonoBehaviour
 
     void levelScenes(int scene)
     {
+        SaveManager.SaveCurentLevel(scene);
         for (int i = 0; i < levelsButton.Count; i++)
         {
             SoundScript.Instance.Stop_M(0);

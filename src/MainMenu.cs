@@ -111,6 +111,7 @@ public class MainMenu : MonoBehaviour
             // Scenes are named "Level1", "Level2" and so on; with 3 levels completed this loads
             // "Level4".
             var next_lv = SaveManager.loadOpenLevel() + 1;
+            SaveManager.SaveCurentLevel(next_lv);
             SceneManager.LoadScene("Level" + next_lv);
         }
     }

@@ -53,4 +53,16 @@ public class GameTests
         Assert.Null(Scenes.Find("Coin1"));
         Assert.Null(Scenes.Find("Star1"));
     }
+
+    [Fact]
+    public void TheGoalSavesTheLevelAndNextPlaysTheNextOne()
+    {
+        Scenes.Click("Play");
+        Scenes.Click("Tap");
+        Scenes.Hit("Goal");
+        Assert.Contains("LevelComplete: Level \"1\"", Screen);
+        Assert.Equal(1, SaveManager.loadOpenLevel());
+        Scenes.Click("Next");
+        Assert.Contains("HUD: Level \"Level 2\"", Screen);
+    }
 }
