@@ -53,10 +53,9 @@ public class NextLevelManager : MonoBehaviour
         // part 1 lights that many star images.
         string[] split = SaveManager.loadSumScore().Split(new string[] { "," }, System.StringSplitOptions.None);
         int active = int.Parse(split[1]);
-        // Only lights stars; stars set active by an earlier showing are not reset here.
-        for (int s = 0; s < active; s++)
+        for (int s = 0; s < starImage.Count; s++)
         {
-            starImage[s].sprite = starActive;
+            starImage[s].sprite = s < active ? starActive : starInactive;
         }
 
         levelText.text = string.Format("{0}",SaveManager.loadCurentLevel());

@@ -65,4 +65,20 @@ public class GameTests
         Scenes.Click("Next");
         Assert.Contains("HUD: Level \"Level 2\"", Screen);
     }
+
+    [Fact]
+    public void TheLevelCompleteScreenLightsTheStarsOfThisRunOnly()
+    {
+        Scenes.Click("Play");
+        Scenes.Click("Tap");
+        Scenes.Hit("Star1");
+        Scenes.Hit("Star2");
+        Scenes.Hit("Goal");
+        Assert.Contains("star star no_star [Next]", Screen);
+        Scenes.Click("Next");
+        Scenes.Click("Tap");
+        Scenes.Hit("Star1");
+        Scenes.Hit("Goal");
+        Assert.Contains("star no_star no_star [Next]", Screen);
+    }
 }

@@ -32,6 +32,7 @@ namespace UnityEngine
         /// <summary>A new launch: every object is gone and the saved prefs are read again.</summary>
         public static void Reset()
         {
+            objects.ForEach(Object.Destroy);
             objects.Clear();
             components.Clear();
             Printed.Clear();
