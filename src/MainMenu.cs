@@ -62,8 +62,6 @@ public class MainMenu : MonoBehaviour
         // sets it again.
         SaveManager.SaveShowLevels(0);
 
-        // The saved mute value is inverted from its name: 1 means sound on and 0 means muted.
-        isMute = SaveManager.LoadMute();
         // Read before starGame, which sets it to 3 on first launch.
         onStart = SaveManager.LoadOnStart();
 
@@ -77,9 +75,10 @@ public class MainMenu : MonoBehaviour
         buttonHome.onClick.AddListener(() => { HomeGame(); });
         buttonPlay2.onClick.AddListener(() => { PlayGame(); });
 
-        // Runs after isMute was loaded, so on first launch checkMute uses the value read before
-        // starGame saved Mute as 1.
+        // Mute is read after starGame, so on first launch checkMute applies the 1 that starGame
+        // saved. The saved mute value is inverted from its name: 1 means sound on and 0 means muted.
         starGame();
+        isMute = SaveManager.LoadMute();
         checkMute();
     }
 

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using DigitalRuby.SoundManagerNamespace;
 using UnityEngine;
 using Xunit;
 
@@ -49,7 +50,7 @@ public class GameTests
         Assert.StartsWith("scene Level1", Screen);
         Assert.True(Player.Instance.source.isPlaying);
         Assert.Contains("Coins \"1\" Stars \"1\"", Screen);
-        Assert.Equal(new[] { "sound coin", "sound star" }, Engine.Printed.Select(line => line.Split(',')[0]));
+        Assert.Equal(new[] { "sound coin", "sound star" }, Engine.Printed);
         Assert.Null(Scenes.Find("Coin1"));
         Assert.Null(Scenes.Find("Star1"));
     }
@@ -80,5 +81,14 @@ public class GameTests
         Scenes.Hit("Star1");
         Scenes.Hit("Goal");
         Assert.Contains("star no_star no_star [Next]", Screen);
+    }
+
+    [Fact]
+    public void HomeOpensOnTheMenuWithLoopingMusicAndTheSavedSoundOn()
+    {
+        Assert.Contains("Menu: [Volume volume] [Play]", Screen);
+        Assert.Contains("menu plays looping", Engine.Printed);
+        Assert.DoesNotContain("menu muted", Engine.Printed);
+        Assert.All(SoundScript.Instance.SoundAudioSources, source => Assert.False(source.mute));
     }
 }
