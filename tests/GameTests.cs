@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using DigitalRuby.SoundManagerNamespace;
 using UnityEngine;
 using Xunit;
@@ -7,10 +9,13 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The game's jobs, played through the example's scenes. Each test starts from a first launch.
+/// The game's jobs, played through the example's scenes, then the rules they rest on. Each test
+/// starts from a first launch.
 /// </summary>
 public class GameTests
 {
+    const string Store = "opens market://details?id=com.example.puzzlegame";
+
     public GameTests()
     {
         File.Delete("playerprefs.txt");
@@ -26,6 +31,35 @@ public class GameTests
         Scenes.Launch();
     }
 
+    static void PlayFromHome()
+    {
+        Scenes.Click("Play");
+        Scenes.Click("Tap");
+    }
+
+    static T Of<T>(string name) where T : Component
+    {
+        return Scenes.Find(name).GetComponent<T>();
+    }
+
+    static void Clicked(string name)
+    {
+        Engine.Printed.Clear();
+        Scenes.Click(name);
+        Assert.Contains("sound click", Engine.Printed);
+    }
+
+    // 1
+    [Fact]
+    public void HomeOpensOnTheMenuWithLoopingMusicAndTheSavedSoundOn()
+    {
+        Assert.Contains("Menu: [Volume volume] [Play]", Screen);
+        Assert.Contains("menu plays looping", Engine.Printed);
+        Assert.DoesNotContain("menu muted", Engine.Printed);
+        Assert.All(SoundScript.Instance.SoundAudioSources, source => Assert.False(source.mute));
+    }
+
+    // 2
     [Fact]
     public void FirstLaunchSeedsProgressThatLaterLaunchesKeep()
     {
@@ -39,30 +73,190 @@ public class GameTests
         Assert.All(Enumerable.Range(1, Scenes.Levels), level => Assert.Equal("0,0", SaveManager.LoadScoreLevels(level)));
     }
 
+    // 3
     [Fact]
-    public void CoinsAndStarsAreCountedShownAndRemoved()
+    public void PlayLoadsTheLevelAfterTheCompletedOnesOrTheCompletionScreen()
+    {
+        SaveManager.SaveOpenLevels(1);
+        Clicked("Play");
+        Assert.StartsWith("scene Level2", Screen);
+        SaveManager.SaveOpenLevels(Scenes.Levels);
+        Relaunch();
+        Scenes.Click("Levels");
+        Clicked("Play2");
+        Assert.StartsWith("scene Home", Screen);
+        Assert.Contains("AllComplete: [Replay] [Levels] [Store]", Screen);
+    }
+
+    // 4
+    [Fact]
+    public void MenuButtonsSwitchCanvasesOpenTheStoreAndQuit()
+    {
+        Clicked("Levels");
+        Assert.StartsWith("scene Home\nLevelList:", Screen);
+        Clicked("Home");
+        Assert.StartsWith("scene Home\nMenu:", Screen);
+        Assert.DoesNotContain("LevelList", Screen);
+        Clicked("Store");
+        Assert.Contains(Store, Engine.Printed);
+        Scenes.Click("Exit");
+        Assert.Contains("quits", Engine.Printed);
+    }
+
+    // 5
+    [Fact]
+    public void VolumeFlipsMusicAndSoundsAndSavesIt()
+    {
+        foreach (bool muted in new[] { true, false })
+        {
+            Engine.Printed.Clear();
+            Scenes.Click("Volume");
+            Assert.Equal(new[] { muted ? "menu muted" : "menu unmuted" }, Engine.Printed);
+            Assert.Contains(muted ? "[Volume mute]" : "[Volume volume]", Screen);
+            Assert.All(SoundScript.Instance.SoundAudioSources, source => Assert.Equal(muted, source.mute));
+            Assert.Equal(muted ? 0 : 1, SaveManager.LoadMute());
+        }
+    }
+
+    // 6
+    [Fact]
+    public void LevelListUnlocksTheCompletedLevelsAndTheNextWithTheirStars()
+    {
+        SaveManager.SaveOpenLevels(1);
+        SaveManager.SaveScoreLevels(1, "3,2");
+        Relaunch();
+        Scenes.Click("Levels");
+        Assert.Contains("[Level1 level Number \"1\" open star star no_star] [Level2 level Number \"2\" open no_star no_star no_star] "
+            + "[Level3 off level_off Number \"3\" locked no_star no_star no_star]", Screen);
+        Scenes.Click("Level3");
+        Assert.StartsWith("scene Home", Screen);
+        Scenes.Click("Level2");
+        Assert.StartsWith("scene Level2", Screen);
+        Assert.Equal(2, SaveManager.loadCurentLevel());
+    }
+
+    // 7
+    [Fact]
+    public void LevelStartShowsTheLevelAndOtherLevelsTotalsThenTapStartsMusicAndRun()
+    {
+        SaveManager.SaveOpenLevels(2);
+        SaveManager.SaveScoreLevels(1, "3,1");
+        SaveManager.SaveScoreLevels(2, "4,2");
+        SaveManager.SaveMute(0);
+        Relaunch();
+        Scenes.Click("Levels");
+        Scenes.Click("Level2");
+        Scenes.Wait(0.2f);
+        Assert.Contains("HUD: Level \"Level 2\" Coins \"3\" Stars \"1\" [Pause]\n  TapToPlay: [Tap]\nPlayer at (0, 1)", Screen);
+        Engine.Printed.Clear();
+        Scenes.Click("Tap");
+        Assert.Equal(new[] { "game plays looping, muted" }, Engine.Printed);
+        Assert.DoesNotContain("TapToPlay", Screen);
+        Assert.True(Scenes.Find("Player").transform.position.x > 0);
+    }
+
+    // 8
+    [Fact]
+    public void TheRunnerRunsRightOnTheGroundWhileTheBackgroundScrolls()
     {
         Scenes.Click("Play");
+        Scenes.Find("Player").transform.localScale = new Vector3(-1, 1, 1);
         Scenes.Click("Tap");
+        Scenes.Wait(1);
+        Animator animator = Of<Animator>("Player");
+        Assert.Equal(5, Of<Rigidbody2D>("Player").velocity.x);
+        Assert.Equal(1, Scenes.Find("Player").transform.localScale.x);
+        Assert.Equal(1, animator.GetInteger("mouvement"));
+        Assert.Equal(0, animator.GetLayerWeight(1));
+        Assert.Equal(1, ParallaxScript.Horizontal);
+        Assert.True(Of<Renderer>("Background").material.mainTextureOffset.x > 0);
+        Scenes.Swipe(false, 0, 0, 0, 100);
+        Scenes.Wait(0.1f);
+        Assert.Equal(1, animator.GetLayerWeight(1));
+    }
+
+    // 9
+    [Fact]
+    public void AnUpSwipeJumpsOnceFromTheGroundButNotWhileSliding()
+    {
+        PlayFromHome();
+        Engine.Printed.Clear();
+        Scenes.Swipe(true, 0, 0, 0, 100);
+        Engine.Frame();
+        Assert.Equal(new[] { "sound jump" }, Engine.Printed);
+        Assert.InRange(Of<Rigidbody2D>("Player").velocity.y, 7, 8);
+        Scenes.Wait(2);
+        Scenes.Swipe(true, 0, 100, 0, 0);
+        Engine.Printed.Clear();
+        Scenes.Swipe(true, 0, 0, 0, 100);
+        Engine.Frame();
+        Assert.Empty(Engine.Printed);
+        Assert.Equal(0, Of<Rigidbody2D>("Player").velocity.y);
+    }
+
+    // 10
+    [Fact]
+    public void ADownSwipeSlidesWithTheBodyColliderOffUntilTheSlideEnds()
+    {
+        PlayFromHome();
+        Engine.Printed.Clear();
+        Scenes.Swipe(true, 0, 100, 0, 0);
+        Assert.Equal(new[] { "sound slide" }, Engine.Printed);
+        Assert.True(PlayerControler.Instance.Slide);
+        Assert.False(PlayerControler.Instance.PlayerCollider.enabled);
+        Scenes.Wait(1.1f);
+        Assert.False(PlayerControler.Instance.Slide);
+        Assert.True(PlayerControler.Instance.PlayerCollider.enabled);
+    }
+
+    // 11
+    [Fact]
+    public void CoinsAndStarsAreCountedShownAndRemovedByThePlayerOnly()
+    {
+        PlayFromHome();
+        Scenes.Find("Coin2").SendMessage("OnTriggerEnter2D", Of<BoxCollider2D>("Box"));
         Engine.Printed.Clear();
         Scenes.Hit("Coin1");
         Scenes.Hit("Star1");
-        Assert.StartsWith("scene Level1", Screen);
         Assert.True(Player.Instance.source.isPlaying);
         Assert.Contains("Coins \"1\" Stars \"1\"", Screen);
         Assert.Equal(new[] { "sound coin", "sound star" }, Engine.Printed);
         Assert.Null(Scenes.Find("Coin1"));
         Assert.Null(Scenes.Find("Star1"));
+        Assert.NotNull(Scenes.Find("Coin2"));
     }
 
+    // 12
+    [Fact]
+    public void ATrapKillsAndTheGameOverScreenFollowsAfterTwoSeconds()
+    {
+        PlayFromHome();
+        Engine.Printed.Clear();
+        Scenes.Hit("Trap");
+        Assert.Equal(new[] { "game stops", "sound trap", "interstitial ad shows" }, Engine.Printed);
+        Assert.True(PlayerControler.dead);
+        Scenes.Wait(1.9f);
+        Assert.DoesNotContain("GameOver", Screen);
+        Scenes.Wait(0.2f);
+        Assert.Contains("GameOver: [Restart] [Levels] [Store] [Exit]", Screen);
+        Assert.Equal(0, Time.timeScale);
+        Assert.Equal(0, ParallaxScript.Horizontal);
+    }
+
+    // 13, with Next of 14
     [Fact]
     public void TheGoalSavesTheLevelAndNextPlaysTheNextOne()
     {
-        Scenes.Click("Play");
-        Scenes.Click("Tap");
+        PlayFromHome();
+        Scenes.Hit("Coin1");
+        Engine.Printed.Clear();
         Scenes.Hit("Goal");
-        Assert.Contains("LevelComplete: Level \"1\"", Screen);
+        Assert.Equal(new[] { "game stops", "sound goal", "interstitial ad shows" }, Engine.Printed);
+        Assert.Contains("LevelComplete: Level \"1\" Coins \"1\" no_star no_star no_star", Screen);
+        Assert.Equal("1,0", SaveManager.loadSumScore());
+        Assert.Equal("1,0", SaveManager.LoadScoreLevels(1));
         Assert.Equal(1, SaveManager.loadOpenLevel());
+        Assert.Equal(0, Time.timeScale);
         Scenes.Click("Next");
         Assert.Contains("HUD: Level \"Level 2\"", Screen);
     }
@@ -83,12 +277,55 @@ public class GameTests
         Assert.Contains("star no_star no_star [Next]", Screen);
     }
 
+    // 14
     [Fact]
-    public void HomeOpensOnTheMenuWithLoopingMusicAndTheSavedSoundOn()
+    public void LevelCompleteReplaysListsOrEndsAfterTheLastLevel()
     {
-        Assert.Contains("Menu: [Volume volume] [Play]", Screen);
-        Assert.Contains("menu plays looping", Engine.Printed);
-        Assert.DoesNotContain("menu muted", Engine.Printed);
-        Assert.All(SoundScript.Instance.SoundAudioSources, source => Assert.False(source.mute));
+        PlayFromHome();
+        Scenes.Hit("Goal");
+        Clicked("Replay");
+        Assert.StartsWith("scene Level1\nHUD: Level \"Level 1\"", Screen);
+        Scenes.Click("Tap");
+        Scenes.Hit("Goal");
+        Clicked("Levels");
+        Assert.StartsWith("scene Home\nLevelList:", Screen);
+        Assert.Equal(0, SaveManager.LoadShowLevels());
+        SaveManager.SaveOpenLevels(Scenes.Levels - 1);
+        Scenes.Click("Play2");
+        Scenes.Click("Tap");
+        Scenes.Hit("Goal");
+        Clicked("Next");
+        Assert.Contains("AllComplete:", Screen);
+    }
+
+    // 15
+    [Fact]
+    public void GameOverRestartsListsGoesHomeOrOpensTheStore()
+    {
+        PlayFromHome();
+        Die();
+        Clicked("Restart");
+        Assert.StartsWith("scene Level1\nHUD: Level \"Level 1\" Coins \"0\" Stars \"0\" [Pause]\n  TapToPlay", Screen);
+        Scenes.Click("Tap");
+        Die();
+        Clicked("Levels");
+        Assert.StartsWith("scene Home\nLevelList:", Screen);
+        Scenes.Click("Play2");
+        Scenes.Click("Tap");
+        Die();
+        Clicked("Exit");
+        Assert.StartsWith("scene Home\nMenu:", Screen);
+        PlayFromHome();
+        Die();
+        Clicked("Store");
+        Assert.Contains(Store, Engine.Printed);
+        Assert.DoesNotContain("GameOver", Screen);
+    }
+
+    static void Die()
+    {
+        Scenes.Hit("Trap");
+        Scenes.Wait(2.1f);
+        Assert.Contains("GameOver", Screen);
     }
 }
