@@ -211,7 +211,7 @@ public static class Scenes
         groundFall.With<Rigidbody2D>();
         Box(groundFall, 3, 0.5f);
         groundFall.With<GroundFall>(new { fallSpeed = 1f });
-        GameObject detection = Make("Detection", null, 160, 3), body = Make("DetectionBody", detection.transform, 160, 3);
+        GameObject detection = Make("Detection", null, 160, 3.5f), body = Make("DetectionBody", detection.transform, 160, 3);
         Box(detection, 3, 0.5f);
         detection.With<Detection>(new { fallSpeed = 1f, gravity = body.With<Rigidbody2D>() });
         Box(body, 3, 0.5f);

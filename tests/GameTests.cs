@@ -322,6 +322,191 @@ public class GameTests
         Assert.DoesNotContain("GameOver", Screen);
     }
 
+    // 16
+    [Fact]
+    public void AllCompleteReplaysTheCurrentLevelListsOrOpensTheStore()
+    {
+        SaveManager.SaveOpenLevels(Scenes.Levels);
+        SaveManager.SaveCurentLevel(2);
+        Scenes.Click("Play");
+        Clicked("Store");
+        Assert.Contains(Store, Engine.Printed);
+        Assert.DoesNotContain("AllComplete", Screen);
+        Scenes.Click("Play");
+        Clicked("Replay");
+        Assert.StartsWith("scene Level2", Screen);
+        Scenes.Click("Pause");
+        Scenes.Click("Home");
+        Scenes.Click("Play");
+        Clicked("Levels");
+        Assert.StartsWith("scene Home\nLevelList:", Screen);
+    }
+
+    // 17
+    [Fact]
+    public void PauseStopsTheGameUntilResumedOrLeavesIt()
+    {
+        PlayFromHome();
+        Transform runner = Scenes.Find("Player").transform;
+        Clicked("Pause");
+        Assert.Contains("game pauses", Engine.Printed);
+        Assert.Contains("  PauseMenu: [Resume] [Restart] [Levels] [Home]", Screen);
+        Assert.Equal(0, ParallaxScript.Horizontal);
+        float x = runner.position.x;
+        Scenes.Wait(0.5f);
+        Assert.Equal(x, runner.position.x);
+        Clicked("Resume");
+        Assert.Contains("game plays looping", Engine.Printed);
+        Assert.DoesNotContain("PauseMenu", Screen);
+        Assert.True(runner.position.x > x);
+        Scenes.Click("Pause");
+        Clicked("Restart");
+        Assert.Contains("TapToPlay", Screen);
+        Assert.Equal(0, Scenes.Find("Player").transform.position.x);
+        Scenes.Click("Pause");
+        Clicked("Levels");
+        Assert.StartsWith("scene Home\nLevelList:", Screen);
+        Scenes.Click("Play2");
+        Scenes.Click("Pause");
+        Clicked("Home");
+        Assert.StartsWith("scene Home\nMenu:", Screen);
+    }
+
+    // 18
+    [Fact]
+    public void TheBannerShowsOffHomeAndInterstitialsShowWhenLoaded()
+    {
+        Assert.Equal(new[] { "banner ad shows at Top", "banner ad hidden" }, Engine.Printed.Where(line => line.StartsWith("banner")));
+        Engine.Printed.Clear();
+        AdManager.Instance.ShowBanner();
+        Engine.Frame();
+        Assert.Equal(new[] { "banner ad shows at Top", "banner ad hidden" }, Engine.Printed);
+        Engine.Printed.Clear();
+        AdManager.Instance.ShowFull();
+        AdManager.Instance.ShowFull();
+        typeof(AdManager).GetField("fullId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(AdManager.Instance, "");
+        AdManager.Instance.ShowFull();
+        AdManager.Instance.ShowFull();
+        Assert.Equal(3, Engine.Printed.Count(line => line == "interstitial ad shows"));
+    }
+
+    // 19
+    [Fact]
+    public void SoundScriptPlaysPausesAndMutesItsSourcesByIndex()
+    {
+        SoundScript sound = SoundScript.Instance;
+        Engine.Printed.Clear();
+        sound.Play_S(0);
+        sound.Play_M(0);
+        sound.Pause_M(0);
+        sound.Resume_M(0);
+        sound.Mute_M();
+        sound.Volume_M();
+        sound.Stop_M(0);
+        sound.Mute_S();
+        sound.Play_S(6);
+        sound.Volume_S();
+        sound.Play_S(6);
+        Assert.Equal(new[] { "sound click", "music plays looping", "music pauses", "music resumes", "music muted", "music unmuted",
+            "music stops", "sound goal, muted", "sound goal" }, Engine.Printed);
+        Assert.Throws<IndexOutOfRangeException>(() => sound.Play_S(7));
+    }
+
+    // 20
+    [Fact]
+    public void PropsFallOnceThePlayerTouchesOrLeavesThemAndTheSawTurns()
+    {
+        Scenes.Click("Play");
+        Scenes.Wait(0.2f);
+        Assert.Equal(3, Scenes.Find("Box").transform.position.y);
+        Scenes.Hit("Box");
+        Assert.Equal(0.5f, Of<Rigidbody2D>("Box").gravityScale);
+        Assert.True(Of<Rigidbody2D>("Box").velocity.y < 0);
+        foreach (string body in new[] { "GroundFall", "DetectionBody" })
+        {
+            Assert.Equal(RigidbodyType2D.Kinematic, Of<Rigidbody2D>(body).bodyType);
+            Scenes.Leave(body == "DetectionBody" ? "Detection" : body);
+            Assert.Equal(RigidbodyType2D.Dynamic, Of<Rigidbody2D>(body).bodyType);
+            Assert.True(Of<Rigidbody2D>(body).velocity.y < 0);
+        }
+        float angle = Scenes.Find("Saw").transform.eulerAngles.z;
+        Scenes.Wait(0.2f);
+        Assert.Equal(angle + 20, Scenes.Find("Saw").transform.eulerAngles.z);
+    }
+
+    // The rules the jobs rest on.
+
+    [Fact]
+    public void AReplayKeepsTheBestScoreOnlyMoreCoinsAndAsManyStarsReplaceIt()
+    {
+        SaveManager.SaveOpenLevels(1);
+        SaveManager.SaveScoreLevels(1, "1,1");
+        Relaunch();
+        Scenes.Click("Levels");
+        Scenes.Click("Level1");
+        foreach (var (items, best) in new[] { (new[] { "Coin1", "Coin2" }, "1,1"), (new[] { "Coin1", "Star1" }, "1,1"), (new[] { "Coin1", "Coin2", "Star1" }, "2,1") })
+        {
+            Scenes.Click("Tap");
+            foreach (string item in items) Scenes.Hit(item);
+            Scenes.Hit("Goal");
+            Assert.Equal(best, SaveManager.LoadScoreLevels(1));
+            Scenes.Click("Replay");
+        }
+        Assert.Equal(1, SaveManager.loadOpenLevel());
+    }
+
+    [Fact]
+    public void TheLevelListUnlocksNoMoreThanItsButtons()
+    {
+        SaveManager.SaveOpenLevels(Scenes.Levels);
+        Relaunch();
+        Scenes.Click("Levels");
+        Assert.DoesNotContain("locked", Screen);
+        Assert.Contains("[Level3 level Number \"3\" open", Screen);
+    }
+
+    [Fact]
+    public void OnlyASwipeWithin30DegreesOfVerticalCounts()
+    {
+        PlayFromHome();
+        Engine.Printed.Clear();
+        Scenes.Swipe(false, 10, 10, 10, 10);
+        Scenes.Swipe(false, 0, 0, 100, 30);
+        Assert.Empty(Engine.Printed);
+        Scenes.Swipe(false, 0, 0, 30, 100);
+        Assert.Equal(new[] { "up swipe" }, Engine.Printed);
+    }
+
+    [Fact]
+    public void ABoxWithoutAPositiveGravityFallsAt0Point3()
+    {
+        Scenes.Click("Play");
+        GameObject box = Scenes.Make("Box0", null, 130, 3);
+        box.With<Rigidbody2D>();
+        box.With<BoxCollider2D>();
+        box.With<BoxScript>();
+        Engine.Frame();
+        Scenes.Hit("Box0");
+        Assert.Equal(0.3f, box.GetComponent<Rigidbody2D>().gravityScale);
+    }
+
+    [Fact]
+    public void TheBackgroundScrollsOnlyPastTheFurthestPlaceWithinItsBounds()
+    {
+        PlayFromHome();
+        Scenes.Wait(0.5f);
+        Transform runner = Scenes.Find("Player").transform;
+        float furthest = runner.position.x;
+        runner.position = new Vector3(furthest - 1, 1);
+        Scenes.Wait(0.1f);
+        Assert.Equal(0, ParallaxScript.Horizontal);
+        Scenes.Wait(0.3f);
+        Assert.Equal(1, ParallaxScript.Horizontal);
+        runner.position = new Vector3(500, 1);
+        Engine.Frame();
+        Assert.Equal(0, ParallaxScript.Horizontal);
+    }
+
     static void Die()
     {
         Scenes.Hit("Trap");
