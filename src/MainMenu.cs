@@ -76,8 +76,9 @@ public class MainMenu : MonoBehaviour
         buttonPlay2.onClick.AddListener(() => { PlayGame(); });
 
         // Mute is read after starGame, so on first launch checkMute applies the 1 that starGame
-        // saved. The saved mute value is inverted from its name: 1 means sound on and 0 means muted.
+        // saved.
         starGame();
+        // The saved mute value is inverted from its name: 1 means sound on and 0 means muted.
         isMute = SaveManager.LoadMute();
         checkMute();
     }
