@@ -24,7 +24,7 @@ public static class Scenes
     {
         Current = name;
         if (name == "Home") Home();
-        else Level(int.Parse(name.Substring("Level".Length)));
+        else Level();
     }
 
     /// <summary>Adds a component with its inspector values, given as an object's properties.</summary>
@@ -150,7 +150,7 @@ public static class Scenes
         });
     }
 
-    static void Level(int n)
+    static void Level()
     {
         const int groundLayer = 8;
         GameObject ground = Make("Ground", null, 490, -0.5f);

@@ -22,9 +22,7 @@ namespace UnityEngine
             public StateMachineBehaviour[] behaviours;
         }
 
-        private readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         private readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-        private readonly HashSet<string> triggers = new HashSet<string>();
         private readonly Dictionary<int, float> layerWeights = new Dictionary<int, float>();
         private readonly Dictionary<string, State> states = new Dictionary<string, State>();
 
@@ -34,11 +32,7 @@ namespace UnityEngine
             states[name] = new State { length = length, behaviours = behaviours };
         }
 
-        public void SetBool(string name, bool value)
-        {
-            bools[name] = value;
-            Enter(name, value);
-        }
+        public void SetBool(string name, bool value) { Enter(name, value); }
 
         public void SetInteger(string name, int value) { ints[name] = value; }
 
@@ -48,12 +42,10 @@ namespace UnityEngine
 
         public float GetLayerWeight(int layerIndex) { return layerWeights.TryGetValue(layerIndex, out float weight) ? weight : 0; }
 
-        public void SetTrigger(string name)
-        {
-            if (!Enter(name, true)) triggers.Add(name);
-        }
+        public void SetTrigger(string name) { Enter(name, true); }
 
-        public void ResetTrigger(string name) { triggers.Remove(name); }
+        /// <summary>A trigger only enters its state when set, so there is nothing left to reset.</summary>
+        public void ResetTrigger(string name) { }
 
         internal void Advance(float deltaTime)
         {
@@ -65,10 +57,10 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Enters or leaves the named state; false when there is no such change.</summary>
-        private bool Enter(string name, bool enter)
+        /// <summary>Enters or leaves the named state, if there is one and it is not so already.</summary>
+        private void Enter(string name, bool enter)
         {
-            if (!states.TryGetValue(name, out State state) || state.active == enter) return false;
+            if (!states.TryGetValue(name, out State state) || state.active == enter) return;
             state.active = enter;
             state.time = 0;
             foreach (StateMachineBehaviour behaviour in state.behaviours)
@@ -76,7 +68,6 @@ namespace UnityEngine
                 if (enter) behaviour.OnStateEnter(this, new AnimatorStateInfo(), 0);
                 else behaviour.OnStateExit(this, new AnimatorStateInfo(), 0);
             }
-            return true;
         }
     }
 }
