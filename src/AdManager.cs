@@ -33,7 +33,11 @@ public class AdManager : MonoBehaviour
     void RequestFull()
     {
         // An interstitial is shown once, so a fresh one is loaded after each show. If it was not
-        // ready, a fresh one is loaded and nothing is shown.
+        // ready, a fresh one is loaded and nothing is shown. The one it replaces is destroyed.
+        if (full != null)
+        {
+            full.Destroy();
+        }
         full = new InterstitialAd(fullId);
         AdRequest adFull = new AdRequest.Builder().Build();
         full.LoadAd(adFull);

@@ -71,5 +71,8 @@ namespace GoogleMobileAds.Api
             loaded = false;
             Engine.Print("interstitial ad shows");
         }
+
+        /// <summary>A destroyed interstitial no longer shows.</summary>
+        public void Destroy() { loaded = false; }
     }
 }
