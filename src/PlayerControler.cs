@@ -1,9 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using System;
-using static ParallaxScript;
-using Rand = UnityEngine.Random;
-using static GOverManager;
 using DigitalRuby.SoundManagerNamespace;
 using UnityEngine.UI;
 

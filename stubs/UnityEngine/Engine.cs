@@ -120,9 +120,6 @@ namespace UnityEngine
             Engine.Print("quits");
         }
     }
-
-    /// <summary>Only named here, by PlayerControler's alias.</summary>
-    public static class Random { }
 }
 
 namespace UnityEngine.SceneManagement
