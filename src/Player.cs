@@ -113,9 +113,9 @@ public class Player : MonoBehaviour {
             // The current level's saved best is left out so its coins are counted from this run
             // instead, not twice.
             if (SaveManager.loadCurentLevel () != i) {
-                string[] character = SaveManager.LoadScoreLevels (i).Split (new string[] { "," }, System.StringSplitOptions.None);
-                sumCoin += int.Parse (character[0]);
-                sumStar += int.Parse (character[1]);
+                string[] score = SaveManager.LoadScoreLevels (i).Split (new string[] { "," }, System.StringSplitOptions.None);
+                sumCoin += int.Parse (score[0]);
+                sumStar += int.Parse (score[1]);
             }
         }
     }
