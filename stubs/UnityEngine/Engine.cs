@@ -48,7 +48,7 @@ namespace UnityEngine
         /// </summary>
         public static void Frame()
         {
-            Time.deltaTime = 0.02f * Time.timeScale;
+            Time.deltaTime = Physics2D.step * Time.timeScale;
             Call(c => !c.awoken, c => c.awoken = true, "Awake");
             Call(c => !c.started, c => c.started = true, "Start");
             if (Time.timeScale != 0)
