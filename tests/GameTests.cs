@@ -49,7 +49,6 @@ public class GameTests
         Assert.Contains("sound click", Engine.Printed);
     }
 
-    // 1
     [Fact]
     public void HomeOpensOnTheMenuWithLoopingMusicAndTheSavedSoundOn()
     {
@@ -59,7 +58,6 @@ public class GameTests
         Assert.All(SoundScript.Instance.SoundAudioSources, source => Assert.False(source.mute));
     }
 
-    // 2
     [Fact]
     public void FirstLaunchSeedsProgressThatLaterLaunchesKeep()
     {
@@ -73,7 +71,6 @@ public class GameTests
         Assert.All(Enumerable.Range(1, Scenes.Levels), level => Assert.Equal("0,0", SaveManager.LoadScoreLevels(level)));
     }
 
-    // 3
     [Fact]
     public void PlayLoadsTheLevelAfterTheCompletedOnesOrTheCompletionScreen()
     {
@@ -88,7 +85,6 @@ public class GameTests
         Assert.Contains("AllComplete: [Replay] [Levels] [Store]", Screen);
     }
 
-    // 4
     [Fact]
     public void MenuButtonsSwitchCanvasesOpenTheStoreAndQuit()
     {
@@ -103,7 +99,6 @@ public class GameTests
         Assert.Contains("quits", Engine.Printed);
     }
 
-    // 5
     [Fact]
     public void VolumeFlipsMusicAndSoundsAndSavesIt()
     {
@@ -118,7 +113,6 @@ public class GameTests
         }
     }
 
-    // 6
     [Fact]
     public void LevelListUnlocksTheCompletedLevelsAndTheNextWithTheirStars()
     {
@@ -135,7 +129,6 @@ public class GameTests
         Assert.Equal(2, SaveManager.loadCurentLevel());
     }
 
-    // 7
     [Fact]
     public void LevelStartShowsTheLevelAndOtherLevelsTotalsThenTapStartsMusicAndRun()
     {
@@ -155,7 +148,6 @@ public class GameTests
         Assert.True(Scenes.Find("Player").transform.position.x > 0);
     }
 
-    // 8
     [Fact]
     public void TheRunnerRunsRightOnTheGroundWhileTheBackgroundScrolls()
     {
@@ -175,7 +167,6 @@ public class GameTests
         Assert.Equal(1, animator.GetLayerWeight(1));
     }
 
-    // 9
     [Fact]
     public void AnUpSwipeJumpsOnceFromTheGroundButNotWhileSliding()
     {
@@ -194,7 +185,6 @@ public class GameTests
         Assert.Equal(0, Of<Rigidbody2D>("Player").velocity.y);
     }
 
-    // 10
     [Fact]
     public void ADownSwipeSlidesWithTheBodyColliderOffUntilTheSlideEnds()
     {
@@ -209,7 +199,6 @@ public class GameTests
         Assert.True(PlayerControler.Instance.PlayerCollider.enabled);
     }
 
-    // 11
     [Fact]
     public void CoinsAndStarsAreCountedShownAndRemovedByThePlayerOnly()
     {
@@ -226,7 +215,6 @@ public class GameTests
         Assert.NotNull(Scenes.Find("Coin2"));
     }
 
-    // 12
     [Fact]
     public void ATrapKillsAndTheGameOverScreenFollowsAfterTwoSeconds()
     {
@@ -277,7 +265,6 @@ public class GameTests
         Assert.Contains("star no_star no_star [Next]", Screen);
     }
 
-    // 14
     [Fact]
     public void LevelCompleteReplaysListsOrEndsAfterTheLastLevel()
     {
@@ -298,7 +285,6 @@ public class GameTests
         Assert.Contains("AllComplete:", Screen);
     }
 
-    // 15
     [Fact]
     public void GameOverRestartsListsGoesHomeOrOpensTheStore()
     {
@@ -322,7 +308,6 @@ public class GameTests
         Assert.DoesNotContain("GameOver", Screen);
     }
 
-    // 16
     [Fact]
     public void AllCompleteReplaysTheCurrentLevelListsOrOpensTheStore()
     {
@@ -342,7 +327,6 @@ public class GameTests
         Assert.StartsWith("scene Home\nLevelList:", Screen);
     }
 
-    // 17
     [Fact]
     public void PauseStopsTheGameUntilResumedOrLeavesIt()
     {
@@ -372,7 +356,6 @@ public class GameTests
         Assert.StartsWith("scene Home\nMenu:", Screen);
     }
 
-    // 18
     [Fact]
     public void TheBannerShowsOffHomeAndInterstitialsShowWhenLoaded()
     {
@@ -390,7 +373,6 @@ public class GameTests
         Assert.Equal(3, Engine.Printed.Count(line => line == "interstitial ad shows"));
     }
 
-    // 19
     [Fact]
     public void SoundScriptPlaysPausesAndMutesItsSourcesByIndex()
     {
@@ -412,7 +394,6 @@ public class GameTests
         Assert.Throws<IndexOutOfRangeException>(() => sound.Play_S(7));
     }
 
-    // 20
     [Fact]
     public void PropsFallOnceThePlayerTouchesOrLeavesThemAndTheSawTurns()
     {
