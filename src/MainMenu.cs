@@ -202,8 +202,7 @@ public class MainMenu : MonoBehaviour
             int level = SaveManager.loadLevelsGame();
             for (int i = 0; i < level; i++)
             {
-                int lv = i + 1;
-                SaveManager.SaveScoreLevels(lv,"0,0");
+                SaveManager.SaveScoreLevels(i + 1,"0,0");
             }
 
             Debug.Log("Initial ***");
